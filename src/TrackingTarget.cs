@@ -22,6 +22,7 @@ public class TrackingTarget
         // Every construction creates two new, empty scene objects.
         targetObj = new GameObject("TargetObj");
         targetModel = new GameObject("TargetModel");
+        targetModel.transform.parent = targetObj.transform;
     }
 
     // set the rotation of the game object
