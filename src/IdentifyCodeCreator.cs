@@ -16,12 +16,9 @@ public class IdentifyCodeCreator
     /// <returns></returns>
     public static string CreateIdentifyCode(int identifyCodeCount)
     {
-        // e.g. 4
-        int count = (int)identifyCodeCount;
-
         List<int> numberList = new List<int>();
-        // Returns count digits; a count of zero or less gives an empty string.
-        for (int m = 0; m < count; m++)
+        // Returns identifyCodeCount digits; a count of zero or less gives an empty string.
+        for (int m = 0; m < identifyCodeCount; m++)
         {
             // get random digit
             numberList.Add(UnityEngine.Random.Range(0, 10));
@@ -57,41 +54,38 @@ public class IdentifyCodeCreator
     /// <returns>the identify code is right?</returns>
     public static bool CheckIdentifyCodeRight(string identifyingNum)
     {
-        string s = identifyCode;
-        char[] temp = s.ToCharArray();
+        char[] codeChars = identifyCode.ToCharArray();
         // identifyingNum must not be null, or ToCharArray throws.
-        char[] tempOfIdentifyingNum = identifyingNum.ToCharArray();
+        char[] inputChars = identifyingNum.ToCharArray();
 
         // A length mismatch fails at once, e.g. "123" against "1234".
-        if (tempOfIdentifyingNum.Length != temp.Length)
+        if (inputChars.Length != codeChars.Length)
         {
             return false;
         }
 
-        for (int m = 0; m < tempOfIdentifyingNum.Length; m++)
+        for (int m = 0; m < inputChars.Length; m++)
         {
-            string s1 = tempOfIdentifyingNum[m].ToString();
-            string s2 = temp[m].ToString();
-            int num1 = Asc(s1);
-            int num2 = Asc(s2);
+            int inputAscii = Asc(inputChars[m].ToString());
+            int codeAscii = Asc(codeChars[m].ToString());
             // A - Z
-            if (num1 > 64 && num1 < 91)
+            if (inputAscii > 64 && inputAscii < 91)
             {
                 // A - Z
-                if (num1 != num2
+                if (inputAscii != codeAscii
                     // a - z
-                    && num1 != num2 - 32)
+                    && inputAscii != codeAscii - 32)
                 {
                     return false;
                 }
             }
             // a - z
-            else if (num1 > 96 && num1 < 123)
+            else if (inputAscii > 96 && inputAscii < 123)
             {
                 // a - z
-                if (num1 != num2
+                if (inputAscii != codeAscii
                     // A - Z
-                    && num1 != num2 + 32)
+                    && inputAscii != codeAscii + 32)
                 {
                     return false;
                 }
@@ -99,7 +93,7 @@ public class IdentifyCodeCreator
             else
             {
                 // Digits and all other characters must match exactly.
-                if (tempOfIdentifyingNum[m] != temp[m])
+                if (inputChars[m] != codeChars[m])
                 {
                     return false;
                 }
@@ -123,8 +117,7 @@ public class IdentifyCodeCreator
         {
             // HEX number  :  0 ~ 255
             System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
-            int intAsciiCode = (int)asciiEncoding.GetBytes(character)[0];
-            return intAsciiCode;
+            return asciiEncoding.GetBytes(character)[0];
         }
         else
         {
@@ -143,8 +136,7 @@ public class IdentifyCodeCreator
         {   // 0 ~ 255
             System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
             byte[] byteArray = new byte[] { (byte)asciiCode };
-            string strCharacter = asciiEncoding.GetString(byteArray);
-            return strCharacter;
+            return asciiEncoding.GetString(byteArray);
         }
         else
         {
